@@ -239,7 +239,6 @@ namespace UnityEngine
 		HideAndDontSave
 	}
 
-	[AttributeUsage(AttributeTargets.Class)]
 	public sealed class ExecuteInEditMode : Attribute
 	{
 	}
