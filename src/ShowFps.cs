@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 [ExecuteInEditMode]
@@ -19,7 +18,7 @@ public class ShowFps : MonoBehaviour
 	
 	public virtual void OnDisable()
 	{
-		if(((UnityEngine.Object)gui) != null)
+		if(gui != null)
 			UnityEngine.Object.DestroyImmediate(gui.gameObject);
 	}
 	
@@ -28,12 +27,12 @@ public class ShowFps : MonoBehaviour
 		frames++;
 		float time = Time.realtimeSinceStartup;
 		// Reports only once more than updateInterval seconds have passed.
-		if(!(time <= lastInterval + updateInterval))
+		if(time > lastInterval + updateInterval)
 		{
-			if(((UnityEngine.Object)gui) == null)
+			if(gui == null)
 			{
 				// Hidden and never saved with the scene; OnDisable destroys it.
-				GameObject go = new GameObject("FPS Display", new System.Type[]{typeof(GUIText)});
+				GameObject go = new GameObject("FPS Display", typeof(GUIText));
 				go.hideFlags = HideFlags.HideAndDontSave;
 				go.transform.position = new Vector3(0, 0, 0);
 				gui = go.GetComponent<GUIText>();
