@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using Boo.Lang.Runtime;
 
 [System.Serializable]
 public class PlantAnimation : MonoBehaviour
