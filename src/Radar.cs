@@ -70,11 +70,9 @@ public class Radar : MonoBehaviour
 		
 		if(gos == null)
 			return;
-		GameObject go = null;
-		object temp1 = gos;
 		if(!(gos is GameObject))
-			temp1 = RuntimeServices.Coerce(temp1, typeof(GameObject));
-		go = ((GameObject)temp1);
+			gos = RuntimeServices.Coerce(gos, typeof(GameObject));
+		GameObject go = (GameObject)gos;
 		centerPos = centerObject.position;
 		extPos = go.transform.position;
 		dist = Vector3.Distance(centerPos, extPos);
@@ -95,10 +93,9 @@ public class Radar : MonoBehaviour
 		// The sine part moves the blip horizontally and the cosine part vertically; blips are a
 		// tenth of the map size.
 		Rect r = new Rect(mapCenter.x - BlipOffsetY - 8, mapCenter.y - BlipOffsetX - 4, mapWidth/10, mapHeight/10);
-		object temp2 = aTexture;
 		if(!(aTexture is Texture))
-			temp2 = RuntimeServices.Coerce(temp2, typeof(Texture));
-		GUI.DrawTexture(r, ((Texture)temp2));
+			aTexture = RuntimeServices.Coerce(aTexture, typeof(Texture));
+		GUI.DrawTexture(r, (Texture)aTexture);
 	}
 	
 	public virtual void DrawBlipsForEnemies()
@@ -170,11 +167,9 @@ public class Radar : MonoBehaviour
 	{		
 		if(gos == null)
 			return;
-		GameObject go = null;
-		object temp1 = gos;
 		if(!(gos is GameObject))
-			temp1 = RuntimeServices.Coerce(temp1, typeof(GameObject));
-		go = ((GameObject)temp1);
+			gos = RuntimeServices.Coerce(gos, typeof(GameObject));
+		GameObject go = (GameObject)gos;
 		centerPos = centerObject.position;
 		extPos = go.transform.position;
 		dist = Vector3.Distance(centerPos, extPos);
@@ -191,10 +186,9 @@ public class Radar : MonoBehaviour
 		
 		// The flag is drawn at a fifth of the map size, twice a blip, with a larger upward shift.
 		Rect r = new Rect(mapCenter.x - BlipOffsetY -8, mapCenter.y - BlipOffsetX -12, mapWidth/5, mapHeight/5);
-		object temp2 = aTexture;
 		if(!(aTexture is Texture))
-			temp2 = RuntimeServices.Coerce(temp2, typeof(Texture));
-		GUI.DrawTexture(r, ((Texture)temp2));
+			aTexture = RuntimeServices.Coerce(aTexture, typeof(Texture));
+		GUI.DrawTexture(r, (Texture)aTexture);
 	}
 }
 [System.Serializable]
