@@ -81,12 +81,12 @@ public class Radar : MonoBehaviour
 		// Atan2 with one argument zero yields only 0 or ±90 degrees (or 0 and 180), so the blip's
 		// direction follows the sign of one axis while dist sets its length.
 		if(Constanszxis == true)
-			deltay = Mathf.Atan2(DeltaX, 0) * 57.2957795f - 270 - centerObject.eulerAngles.y;
+			deltay = Mathf.Atan2(DeltaX, 0) * Mathf.Rad2Deg - 270 - centerObject.eulerAngles.y;
 		else
-			deltay = Mathf.Atan2(0, DeltaZ) * 57.2957795f - 270 - centerObject.eulerAngles.y;
+			deltay = Mathf.Atan2(0, DeltaZ) * Mathf.Rad2Deg - 270 - centerObject.eulerAngles.y;
 		// Degrees back to radians for Cos and Sin.
-		BlipOffsetX = dist * (Mathf.Cos(deltay * 0.0174532924f));
-		BlipOffsetY = dist * (Mathf.Sin(deltay * 0.0174532924f));
+		BlipOffsetX = dist * (Mathf.Cos(deltay * Mathf.Deg2Rad));
+		BlipOffsetY = dist * (Mathf.Sin(deltay * Mathf.Deg2Rad));
 		BlipOffsetX = BlipOffsetX * mapScale;
 		BlipOffsetY = BlipOffsetY * mapScale;
 		
@@ -176,11 +176,11 @@ public class Radar : MonoBehaviour
 		DeltaX = centerPos.x - extPos.x;
 		DeltaZ = centerPos.z - extPos.z;
 		if(Constanszxis == true)
-			deltay = Mathf.Atan2(DeltaX, 0) * 57.2957795f - 270 - centerObject.eulerAngles.y;
+			deltay = Mathf.Atan2(DeltaX, 0) * Mathf.Rad2Deg - 270 - centerObject.eulerAngles.y;
 		else
-			deltay = Mathf.Atan2(0, DeltaZ) * 57.2957795f - 270 - centerObject.eulerAngles.y;
-		BlipOffsetX = dist * (Mathf.Cos(deltay * 0.0174532924f));
-		BlipOffsetY = dist * (Mathf.Sin(deltay * 0.0174532924f));
+			deltay = Mathf.Atan2(0, DeltaZ) * Mathf.Rad2Deg - 270 - centerObject.eulerAngles.y;
+		BlipOffsetX = dist * (Mathf.Cos(deltay * Mathf.Deg2Rad));
+		BlipOffsetY = dist * (Mathf.Sin(deltay * Mathf.Deg2Rad));
 		BlipOffsetX = BlipOffsetX * mapScale;
 		BlipOffsetY = BlipOffsetY * mapScale;
 		
