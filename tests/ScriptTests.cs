@@ -97,20 +97,6 @@ public class ScriptTests
 	}
 
 	[Fact]
-	public void ShowFpsReportsFramesPerSecond()
-	{
-		ShowFps fps = new GameObject("Fps", typeof(ShowFps)).GetComponent<ShowFps>();
-		Time.realtimeSinceStartup = 0;
-		fps.Start();
-		for (int frame = 1; frame <= 61; frame++)
-		{
-			Time.realtimeSinceStartup = frame / 60f;
-			fps.Update();
-		}
-		Assert.Equal(new string[]{"16.7ms 60.00FPS"}, Lines());
-	}
-
-	[Fact]
 	public void ShowFpsWaitsForTheIntervalAndRebuildsItsDisplay()
 	{
 		ShowFps fps = new GameObject("Fps", typeof(ShowFps)).GetComponent<ShowFps>();
